@@ -1,0 +1,63 @@
+using Microsoft.Win32;
+using System.IO;
+
+
+namespace AcrobatSpeedUp
+{
+	public class clsReg
+	{
+
+		public static bool IsAC6Installed
+		{
+			get
+			{
+				try
+				{
+					RegistryKey mkey = Registry.CurrentUser;
+					RegistryKey regkeyx = mkey.OpenSubKey(@"Software\Adobe\Adobe Acrobat\6.0",false);
+					mkey.Close();
+					if(regkeyx == null)return false;
+					regkeyx.Close();
+					if(!Directory.Exists(AdobePath))return false;
+					return true;
+				}
+				catch
+				{
+					// Any registry or path failure, including a missing InstallPath key, counts as
+					// not installed.
+					return false;
+				}
+
+			}
+		}
+		public static string AdobePath
+		{
+			get
+			{
+				RegistryKey mkey = Registry.CurrentUser;
+				RegistryKey regkey = mkey.OpenSubKey(@"Software\Adobe\Adobe Acrobat\6.0\InstallPath",false);
+				// The install folder is stored as the default, unnamed value of the InstallPath
+				// key.
+				string retvv = regkey.GetValue("").ToString();
+				mkey.Close();
+				regkey.Close();
+				return retvv;
+			}
+		}
+
+		public static string AdobePluginPath
+		{
+			get
+			{
+				return AdobePath + @"\plug_ins";
+			}
+		}
+		public static string AdobePluginBackupPath
+		{
+			get
+			{
+				return AdobePath + @"\plug_ins_backups";
+			}
+		}
+	}
+}

@@ -1,0 +1,126 @@
+using System;
+using Microsoft.Win32;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Diagnostics;
+
+
+namespace AcrobatSpeedUp
+{
+	public class clsSpeedUp
+	{
+		/// <summary>
+		/// Counts how often the user was asked to close windows or declined to close one; from 1
+		/// on, each window found gets a Yes/No/Cancel prompt instead.
+		/// </summary>
+		public static int z = 0;
+		public static bool abort = false;
+
+		public static void SpeedUp()
+		{
+			cp();
+
+			if(clsReg.IsAC6Installed && !PluginAlreadyBackedup)
+			{
+				string x = clsReg.AdobePluginPath;
+				string y = clsReg.AdobePluginBackupPath;
+
+				// Moving the whole folder first makes the backup folder's presence the marker that
+				// a speed-up was done.
+				Directory.Move(x,y);
+				Directory.CreateDirectory(x);
+
+				string[] xx = {"search.api","EWH32.api","printme.api"};
+
+				for(int z = 0;z < xx.Length;z++)
+				{
+					// A plug-in missing from the backup is skipped rather than failing the copy.
+					if(File.Exists(y + @"\" + xx[z]))
+					{
+						File.Copy(y + @"\" + xx[z],x + @"\" + xx[z]);
+					}
+				}
+
+			}
+
+
+
+		}
+
+		public static void cp()
+		{
+			Process[] pr = Process.GetProcesses();
+
+			// Matches every other process whose main window title contains the word, ignoring
+			// case.
+			for(int zzz = 0;zzz < pr.Length;zzz++)
+				if(pr[zzz].MainWindowTitle.ToString().ToLower().IndexOf("acrobat") >= 0 && pr[zzz].Id != Process.GetCurrentProcess().Id)
+				{
+					if(z < 1)
+					{
+						MessageBox.Show("Please close all instances of Adobe Acrobat!","Adobe Acrobat running",MessageBoxButtons.OK,MessageBoxIcon.Hand);
+						z++;
+						cp();
+						if(abort == true)return;
+					}
+
+					else
+					{
+						DialogResult rrr;
+						rrr = MessageBox.Show("Adobe Acrobat Reader Still Running, should i close the window?",
+							"Adobe Acrobat running",
+							MessageBoxButtons.YesNoCancel,MessageBoxIcon.Hand);
+		
+						switch(rrr)
+						{
+							case DialogResult.Yes:
+								pr[zzz].Kill();
+								Application.DoEvents();
+								Thread.Sleep(500);
+								cp();
+								break;
+							case DialogResult.No:
+								z++;
+								cp();
+								break;
+							case DialogResult.Cancel:
+								abort = true;
+								break;
+						}
+					}
+				}
+		}
+
+		public static void SpeedDown()
+		{
+
+			cp();
+
+			if(clsReg.IsAC6Installed && PluginAlreadyBackedup)
+			{
+				string x = clsReg.AdobePluginPath;
+				string y = clsReg.AdobePluginBackupPath;
+
+				try
+				{
+					Directory.Delete(x,true);
+				}
+				catch{};
+				Directory.Move(y,x);
+
+			}
+
+
+
+		}
+
+		public static bool PluginAlreadyBackedup
+		{
+			get
+			{
+				return Directory.Exists(clsReg.AdobePluginBackupPath);
+			}
+		}
+	}
+}
