@@ -21,7 +21,7 @@ namespace AcrobatSpeedUp
 		{
 			cp();
 
-			if(clsReg.IsAC6Installed && !PluginAlreadyBackedup)
+			if(clsReg.IsAC6Installed && !PluginAlreadyBackedup && !abort)
 			{
 				string x = clsReg.AdobePluginPath;
 				string y = clsReg.AdobePluginBackupPath;
@@ -54,7 +54,7 @@ namespace AcrobatSpeedUp
 
 			// Matches every other process whose main window title contains the word, ignoring
 			// case.
-			for(int zzz = 0;zzz < pr.Length;zzz++)
+			for(int zzz = 0;zzz < pr.Length && !abort;zzz++)
 				if(pr[zzz].MainWindowTitle.ToString().ToLower().IndexOf("acrobat") >= 0 && pr[zzz].Id != Process.GetCurrentProcess().Id)
 				{
 					if(z < 1)
@@ -97,7 +97,7 @@ namespace AcrobatSpeedUp
 
 			cp();
 
-			if(clsReg.IsAC6Installed && PluginAlreadyBackedup)
+			if(clsReg.IsAC6Installed && PluginAlreadyBackedup && !abort)
 			{
 				string x = clsReg.AdobePluginPath;
 				string y = clsReg.AdobePluginBackupPath;
@@ -106,7 +106,7 @@ namespace AcrobatSpeedUp
 				{
 					Directory.Delete(x,true);
 				}
-				catch{};
+				catch(DirectoryNotFoundException){};
 				Directory.Move(y,x);
 
 			}

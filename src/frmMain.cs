@@ -175,7 +175,7 @@ namespace AcrobatSpeedUp
 		private void cmdSpeed_Click(object sender, System.EventArgs e)
 		{
 
-			// The button stays disabled after one run, because its text is set only at load and
+			// The button stays disabled after one completed run, because its text is set only at load and
 			// never refreshed.
 			cmdSpeed.Enabled = false;
 			infopanel.Visible = true;
@@ -190,6 +190,14 @@ namespace AcrobatSpeedUp
 			{
 				clsSpeedUp.SpeedUp();
 				infolabel.Text = "Acrobat speeded up!";
+			}
+			// A cancelled prompt leaves the folders as they were, so the window is put back as
+			// it was before the click.
+			if(clsSpeedUp.abort)
+			{
+				clsSpeedUp.abort = false;
+				infopanel.Visible = false;
+				cmdSpeed.Enabled = true;
 			}
 		}
 

@@ -44,6 +44,17 @@ namespace AcrobatSpeedUp
 			return f;
 		}
 
+		// Cancel in the close-Acrobat prompt sets abort; Mono gives no window titles, so the
+		// test sets it as that answer would.
+		void Cancelled(frmMain f,Button b,string sub,string[] files)
+		{
+			clsSpeedUp.abort = true;
+			b.PerformClick();
+			Assert.Equal(files,Files(sub));
+			Assert.True(b.Enabled);
+			Assert.False(f.Controls["infopanel"].Visible);
+		}
+
 		[Theory]
 		[InlineData("no key")]
 		[InlineData("no InstallPath")]
@@ -68,6 +79,7 @@ namespace AcrobatSpeedUp
 				Button b = (Button)f.Controls["cmdSpeed"];
 				Assert.False(f.Controls["infopanel"].Visible);
 				Assert.Equal("Speed up",b.Text);
+				Cancelled(f,b,"plug_ins",all);
 				b.PerformClick();
 				Assert.Equal(kept,Files("plug_ins"));
 				Assert.Equal(all,Files("plug_ins_backups"));
@@ -83,6 +95,7 @@ namespace AcrobatSpeedUp
 			{
 				Button b = (Button)f.Controls["cmdSpeed"];
 				Assert.Equal("Restore Original State",b.Text);
+				Cancelled(f,b,"plug_ins_backups",all);
 				b.PerformClick();
 				Assert.Equal(all,Files("plug_ins"));
 				Assert.False(Directory.Exists(Path.Combine(dir,"plug_ins_backups")));
