@@ -46,11 +46,11 @@ namespace AcrobatSpeedUp
 
 		// Cancel in the close-Acrobat prompt sets abort; Mono gives no window titles, so the
 		// test sets it as that answer would.
-		void Cancelled(frmMain f,Button b,string sub,string[] files)
+		void Cancelled(frmMain f,Button b,string sub)
 		{
 			clsSpeedUp.abort = true;
 			b.PerformClick();
-			Assert.Equal(files,Files(sub));
+			Assert.Equal(all,Files(sub));
 			Assert.True(b.Enabled);
 			Assert.False(f.Controls["infopanel"].Visible);
 		}
@@ -79,7 +79,7 @@ namespace AcrobatSpeedUp
 				Button b = (Button)f.Controls["cmdSpeed"];
 				Assert.False(f.Controls["infopanel"].Visible);
 				Assert.Equal("Speed up",b.Text);
-				Cancelled(f,b,"plug_ins",all);
+				Cancelled(f,b,"plug_ins");
 				b.PerformClick();
 				Assert.Equal(kept,Files("plug_ins"));
 				Assert.Equal(all,Files("plug_ins_backups"));
@@ -95,7 +95,7 @@ namespace AcrobatSpeedUp
 			{
 				Button b = (Button)f.Controls["cmdSpeed"];
 				Assert.Equal("Restore Original State",b.Text);
-				Cancelled(f,b,"plug_ins_backups",all);
+				Cancelled(f,b,"plug_ins_backups");
 				b.PerformClick();
 				Assert.Equal(all,Files("plug_ins"));
 				Assert.False(Directory.Exists(Path.Combine(dir,"plug_ins_backups")));
