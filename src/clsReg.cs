@@ -14,10 +14,10 @@ namespace AcrobatSpeedUp
 				try
 				{
 					RegistryKey mkey = Registry.CurrentUser;
-					RegistryKey regkeyx = mkey.OpenSubKey(@"Software\Adobe\Adobe Acrobat\6.0",false);
+					RegistryKey regkey = mkey.OpenSubKey(@"Software\Adobe\Adobe Acrobat\6.0",false);
 					mkey.Close();
-					if(regkeyx == null)return false;
-					regkeyx.Close();
+					if(regkey == null)return false;
+					regkey.Close();
 					if(!Directory.Exists(AdobePath))return false;
 					return true;
 				}
@@ -38,10 +38,10 @@ namespace AcrobatSpeedUp
 				RegistryKey regkey = mkey.OpenSubKey(@"Software\Adobe\Adobe Acrobat\6.0\InstallPath",false);
 				// The install folder is stored as the default, unnamed value of the InstallPath
 				// key.
-				string retvv = regkey.GetValue("").ToString();
+				string path = regkey.GetValue("").ToString();
 				mkey.Close();
 				regkey.Close();
-				return retvv;
+				return path;
 			}
 		}
 
