@@ -14,12 +14,12 @@ namespace AcrobatSpeedUp
 		/// Counts how often the user was asked to close windows or declined to close one; from 1
 		/// on, each window found gets a Yes/No/Cancel prompt instead.
 		/// </summary>
-		public static int z = 0;
+		public static int asked = 0;
 		public static bool abort = false;
 
 		public static void SpeedUp()
 		{
-			cp();
+			CloseAcrobat();
 
 			if(clsReg.IsAC6Installed && !PluginAlreadyBackedup && !abort)
 			{
@@ -48,41 +48,41 @@ namespace AcrobatSpeedUp
 
 		}
 
-		public static void cp()
+		public static void CloseAcrobat()
 		{
 			Process[] pr = Process.GetProcesses();
 
 			// Matches every other process whose main window title contains the word, ignoring
 			// case.
-			for(int zzz = 0;zzz < pr.Length && !abort;zzz++)
-				if(pr[zzz].MainWindowTitle.ToString().ToLower().IndexOf("acrobat") >= 0 && pr[zzz].Id != Process.GetCurrentProcess().Id)
+			for(int i = 0;i < pr.Length && !abort;i++)
+				if(pr[i].MainWindowTitle.ToString().ToLower().IndexOf("acrobat") >= 0 && pr[i].Id != Process.GetCurrentProcess().Id)
 				{
-					if(z < 1)
+					if(asked < 1)
 					{
 						MessageBox.Show("Please close all instances of Adobe Acrobat!","Adobe Acrobat running",MessageBoxButtons.OK,MessageBoxIcon.Hand);
-						z++;
-						cp();
+						asked++;
+						CloseAcrobat();
 						if(abort == true)return;
 					}
 
 					else
 					{
-						DialogResult rrr;
-						rrr = MessageBox.Show("Adobe Acrobat Reader Still Running, should i close the window?",
+						DialogResult answer;
+						answer = MessageBox.Show("Adobe Acrobat Reader Still Running, should i close the window?",
 							"Adobe Acrobat running",
 							MessageBoxButtons.YesNoCancel,MessageBoxIcon.Hand);
 		
-						switch(rrr)
+						switch(answer)
 						{
 							case DialogResult.Yes:
-								pr[zzz].Kill();
+								pr[i].Kill();
 								Application.DoEvents();
 								Thread.Sleep(500);
-								cp();
+								CloseAcrobat();
 								break;
 							case DialogResult.No:
-								z++;
-								cp();
+								asked++;
+								CloseAcrobat();
 								break;
 							case DialogResult.Cancel:
 								abort = true;
@@ -95,7 +95,7 @@ namespace AcrobatSpeedUp
 		public static void SpeedDown()
 		{
 
-			cp();
+			CloseAcrobat();
 
 			if(clsReg.IsAC6Installed && PluginAlreadyBackedup && !abort)
 			{
