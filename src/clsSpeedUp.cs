@@ -23,22 +23,22 @@ namespace AcrobatSpeedUp
 
 			if(clsReg.IsAC6Installed && !PluginAlreadyBackedup && !abort)
 			{
-				string x = clsReg.AdobePluginPath;
-				string y = clsReg.AdobePluginBackupPath;
+				string plugins = clsReg.AdobePluginPath;
+				string backup = clsReg.AdobePluginBackupPath;
 
 				// Moving the whole folder first makes the backup folder's presence the marker that
 				// a speed-up was done.
-				Directory.Move(x,y);
-				Directory.CreateDirectory(x);
+				Directory.Move(plugins,backup);
+				Directory.CreateDirectory(plugins);
 
-				string[] xx = {"search.api","EWH32.api","printme.api"};
+				string[] keep = {"search.api","EWH32.api","printme.api"};
 
-				for(int z = 0;z < xx.Length;z++)
+				for(int i = 0;i < keep.Length;i++)
 				{
 					// A plug-in missing from the backup is skipped rather than failing the copy.
-					if(File.Exists(y + @"\" + xx[z]))
+					if(File.Exists(backup + @"\" + keep[i]))
 					{
-						File.Copy(y + @"\" + xx[z],x + @"\" + xx[z]);
+						File.Copy(backup + @"\" + keep[i],plugins + @"\" + keep[i]);
 					}
 				}
 
@@ -99,15 +99,15 @@ namespace AcrobatSpeedUp
 
 			if(clsReg.IsAC6Installed && PluginAlreadyBackedup && !abort)
 			{
-				string x = clsReg.AdobePluginPath;
-				string y = clsReg.AdobePluginBackupPath;
+				string plugins = clsReg.AdobePluginPath;
+				string backup = clsReg.AdobePluginBackupPath;
 
 				try
 				{
-					Directory.Delete(x,true);
+					Directory.Delete(plugins,true);
 				}
 				catch(DirectoryNotFoundException){};
-				Directory.Move(y,x);
+				Directory.Move(backup,plugins);
 
 			}
 
