@@ -55,7 +55,7 @@ namespace AcrobatSpeedUp
 			// Matches every other process whose main window title contains the word, ignoring
 			// case.
 			for(int i = 0;i < pr.Length && !abort;i++)
-				if(pr[i].MainWindowTitle.ToString().ToLower().IndexOf("acrobat") >= 0 && pr[i].Id != Process.GetCurrentProcess().Id)
+				if(pr[i].MainWindowTitle.ToLower().IndexOf("acrobat") >= 0 && pr[i].Id != Process.GetCurrentProcess().Id)
 				{
 					if(asked < 1)
 					{
